@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameMusicBox : MonoBehaviour
+{
+    public float audioMaxVol;
+    public AudioSource player;
+}
