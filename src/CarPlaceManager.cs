@@ -314,7 +314,8 @@ public class CarPlaceManager : MonoBehaviour
 
     void ShowVideoAds()
     {
-
+        AdColony.OnVideoFinished = OnVideoFinished;
+        AdColony.ShowVideoAd(zoneId);
     }
 
     /// <summary>
