@@ -15,7 +15,7 @@ namespace UnityEngine
             get { return 0.1f; }
         }
 
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
     public enum KeyCode
