@@ -229,8 +229,8 @@ public class CarPlaceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The Yes and No listeners are added and never removed before this. CancelBuy clears only Yes,
-    /// so listeners on NoBtn build up with each prompt.
+    /// CancelBuy clears only the Yes listeners, so the No listeners are removed here before the
+    /// new one is added.
     /// </summary>
     private void PromptToBuyCar(string text)
     {
@@ -238,6 +238,7 @@ public class CarPlaceManager : MonoBehaviour
         buyPanel.SetActive(true);
         buyPanel.transform.Find("Image/Text").GetComponent<Text>().text = text;
         buyPanel.transform.Find("YesBtn").GetComponent<Button>().onClick.AddListener(() => BuyCar());
+        buyPanel.transform.Find("NoBtn").GetComponent<Button>().onClick.RemoveAllListeners();
         buyPanel.transform.Find("NoBtn").GetComponent<Button>().onClick.AddListener(() => CancelBuy());
     }
 
@@ -338,13 +339,13 @@ public class CarPlaceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds one more listener to YesBtn and none is removed. Repeated wins therefore run
-    /// ActivatePricePanel more than once, which gives the same result each time.
+    /// The old YesBtn listener is removed first, so one click runs ActivatePricePanel once.
     /// </summary>
     void ShowWinPanel(string text)
     {
         winPanel.transform.Find("Image/Text").GetComponent<Text>().text = text;
         winPanel.SetActive(true);
+        winPanel.transform.Find("YesBtn").GetComponent<Button>().onClick.RemoveAllListeners();
         winPanel.transform.Find("YesBtn").GetComponent<Button>().onClick.AddListener(() => ActivatePricePanel());
     }
 
