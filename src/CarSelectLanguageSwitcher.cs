@@ -23,56 +23,32 @@ public class CarSelectLanguageSwitcher : MonoBehaviour {
         // Read on every call, so calling SwitchLang again after saving a new language relabels the
         // screen.
         string language = PlayerPrefs.GetString("lang");
-        Sheet1Row lvl = sheet1.Rows[0];
-        texts[0].text = lvl.GetStringData(language).ToUpper();
-        Sheet1Row mode = sheet1.Rows[14];
-        texts[1].text = mode.GetStringData(language).ToUpper();
-        Sheet1Row pause = sheet1.Rows[52];
-        texts[2].text = pause.GetStringData(language).ToUpper();
-        Sheet1Row txt = sheet1.Rows[63];
-        texts[3].text = txt.GetStringData(language).ToUpper();
-        txt = sheet1.Rows[64];
-        texts[4].text = txt.GetStringData(language).ToUpper();
-        txt = sheet1.Rows[28];
-        texts[5].text = txt.GetStringData(language).ToUpper();
-        Sheet1Row range = sheet1.Rows[9];
-        texts[6].text = range.GetStringData(language).ToUpper();
-        Sheet1Row power = sheet1.Rows[8];
-        texts[7].text = power.GetStringData(language).ToUpper();
-        Sheet1Row tractionPower = sheet1.Rows[31];
+        texts[0].text = sheet1.Rows[0].GetStringData(language).ToUpper();
+        texts[1].text = sheet1.Rows[14].GetStringData(language).ToUpper();
+        texts[2].text = sheet1.Rows[52].GetStringData(language).ToUpper();
+        texts[3].text = sheet1.Rows[63].GetStringData(language).ToUpper();
+        texts[4].text = sheet1.Rows[64].GetStringData(language).ToUpper();
+        texts[5].text = sheet1.Rows[28].GetStringData(language).ToUpper();
+        texts[6].text = sheet1.Rows[9].GetStringData(language).ToUpper();
+        texts[7].text = sheet1.Rows[8].GetStringData(language).ToUpper();
         // Labels 8 to 10 reuse rows 31, 28 and 9 with a trailing colon; rows 28 and 9 also appear
         // without one at slots 5 and 6.
-        texts[8].text = tractionPower.GetStringData(language).ToUpper()+":";
-        Sheet1Row units = sheet1.Rows[28];
-        texts[9].text = units.GetStringData(language).ToUpper() + ":";
-        units = sheet1.Rows[9];
-        texts[10].text = units.GetStringData(language).ToUpper() + ":";
-        Sheet1Row tractionUnit = sheet1.Rows[30];
-        texts[11].text = tractionUnit.GetStringData(language).ToUpper();
-        Sheet1Row tractionTop = sheet1.Rows[29];
-        texts[12].text = tractionTop.GetStringData(language).ToUpper();
-        Sheet1Row tractionControl = sheet1.Rows[32];
-        texts[13].text = tractionControl.GetStringData(language).ToUpper();
-        Sheet1Row upgLvl = sheet1.Rows[35];
-        texts[14].text = upgLvl.GetStringData(language).ToUpper();
-        Sheet1Row gears = sheet1.Rows[33];
-        texts[15].text = gears.GetStringData(language).ToUpper();
-        Sheet1Row topSpd = sheet1.Rows[36];
-        texts[16].text = topSpd.GetStringData(language).ToUpper();
-        Sheet1Row raceType = sheet1.Rows[34];
-        texts[17].text = raceType.GetStringData(language).ToUpper();
-        Sheet1Row buy = sheet1.Rows[3];
-        texts[18].text = buy.GetStringData(language).ToUpper();
-        Sheet1Row rewards = sheet1.Rows[14];
-        texts[19].text = rewards.GetStringData(language).ToUpper();
-        Sheet1Row free = sheet1.Rows[7];
-        texts[20].text = free.GetStringData(language).ToUpper();
-        Sheet1Row level = sheet1.Rows[65];
-        texts[21].text = level.GetStringData(language).ToUpper();
-        Sheet1Row xp = sheet1.Rows[66];
-        texts[22].text = xp.GetStringData(language).ToUpper();
-        Sheet1Row request = sheet1.Rows[70];
-        texts[23].text = request.GetStringData(language).ToUpper();
+        texts[8].text = sheet1.Rows[31].GetStringData(language).ToUpper()+":";
+        texts[9].text = sheet1.Rows[28].GetStringData(language).ToUpper() + ":";
+        texts[10].text = sheet1.Rows[9].GetStringData(language).ToUpper() + ":";
+        texts[11].text = sheet1.Rows[30].GetStringData(language).ToUpper();
+        texts[12].text = sheet1.Rows[29].GetStringData(language).ToUpper();
+        texts[13].text = sheet1.Rows[32].GetStringData(language).ToUpper();
+        texts[14].text = sheet1.Rows[35].GetStringData(language).ToUpper();
+        texts[15].text = sheet1.Rows[33].GetStringData(language).ToUpper();
+        texts[16].text = sheet1.Rows[36].GetStringData(language).ToUpper();
+        texts[17].text = sheet1.Rows[34].GetStringData(language).ToUpper();
+        texts[18].text = sheet1.Rows[3].GetStringData(language).ToUpper();
+        texts[19].text = sheet1.Rows[14].GetStringData(language).ToUpper();
+        texts[20].text = sheet1.Rows[7].GetStringData(language).ToUpper();
+        texts[21].text = sheet1.Rows[65].GetStringData(language).ToUpper();
+        texts[22].text = sheet1.Rows[66].GetStringData(language).ToUpper();
+        texts[23].text = sheet1.Rows[70].GetStringData(language).ToUpper();
     }
 
     // Update is called once per frame
