@@ -67,22 +67,22 @@ public class StartScreenLanguageSwitcher : MonoBehaviour
     /// </summary>
     public void SwitchLang()
     {
-        var currentl = PlayerPrefs.GetString("lang");
-        texts[0].text = sheet1.Rows[0].GetStringData(currentl).ToUpper();
-        texts[1].text = sheet1.Rows[6].GetStringData(currentl).ToUpper();
-        texts[2].text = sheet1.Rows[27].GetStringData(currentl).ToUpper();
-        texts[3].text = sheet1.Rows[53].GetStringData(currentl).ToUpper() + ":";
-        texts[4].text = sheet1.Rows[54].GetStringData(currentl).ToUpper() + ":";
-        texts[5].text = sheet1.Rows[58].GetStringData(currentl).ToUpper() + ":";
-        texts[6].text = sheet1.Rows[4].GetStringData(currentl).ToUpper();
-        texts[7].text = sheet1.Rows[55].GetStringData(currentl).ToUpper() + ":";
-        texts[8].text = sheet1.Rows[56].GetStringData(currentl).ToUpper();
-        texts[9].text = sheet1.Rows[57].GetStringData(currentl).ToUpper();
-        texts[10].text = sheet1.Rows[59].GetStringData(currentl).ToUpper();
-        texts[11].text = sheet1.Rows[60].GetStringData(currentl).ToUpper();
-        texts[12].text = sheet1.Rows[61].GetStringData(currentl).ToUpper();
-        texts[13].text = sheet1.Rows[14].GetStringData(currentl).ToUpper();
-        texts[14].text = sheet1.Rows[62].GetStringData(currentl).ToUpper();
+        var language = PlayerPrefs.GetString("lang");
+        texts[0].text = sheet1.Rows[0].GetStringData(language).ToUpper();
+        texts[1].text = sheet1.Rows[6].GetStringData(language).ToUpper();
+        texts[2].text = sheet1.Rows[27].GetStringData(language).ToUpper();
+        texts[3].text = sheet1.Rows[53].GetStringData(language).ToUpper() + ":";
+        texts[4].text = sheet1.Rows[54].GetStringData(language).ToUpper() + ":";
+        texts[5].text = sheet1.Rows[58].GetStringData(language).ToUpper() + ":";
+        texts[6].text = sheet1.Rows[4].GetStringData(language).ToUpper();
+        texts[7].text = sheet1.Rows[55].GetStringData(language).ToUpper() + ":";
+        texts[8].text = sheet1.Rows[56].GetStringData(language).ToUpper();
+        texts[9].text = sheet1.Rows[57].GetStringData(language).ToUpper();
+        texts[10].text = sheet1.Rows[59].GetStringData(language).ToUpper();
+        texts[11].text = sheet1.Rows[60].GetStringData(language).ToUpper();
+        texts[12].text = sheet1.Rows[61].GetStringData(language).ToUpper();
+        texts[13].text = sheet1.Rows[14].GetStringData(language).ToUpper();
+        texts[14].text = sheet1.Rows[62].GetStringData(language).ToUpper();
     }
 
     /// <summary>
