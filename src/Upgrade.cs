@@ -20,16 +20,16 @@ public class Upgrade : MonoBehaviour {
     /// </summary>
     public void RefreshUpgrades()
     {
-        string i = "Car" + PlayerPrefs.GetInt("currentCar") + "PriceForUpgrade" + upgradeId + "And" + type;
-        print(i);
+        string key = "Car" + PlayerPrefs.GetInt("currentCar") + "PriceForUpgrade" + upgradeId + "And" + type;
+        print(key);
 
         // A key not yet stored is seeded with a price of 500 before it is read back.
-        if (PlayerPrefs.HasKey(i) == false)
+        if (PlayerPrefs.HasKey(key) == false)
         {
-            PlayerPrefs.SetInt(i, 500);
+            PlayerPrefs.SetInt(key, 500);
         }
        
-        price = PlayerPrefs.GetInt(i);
+        price = PlayerPrefs.GetInt(key);
         transform.Find("Blue/Text").GetComponent<Text>().text = price.ToString();
         
     }
