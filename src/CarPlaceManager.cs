@@ -123,7 +123,7 @@ public class CarPlaceManager : MonoBehaviour
         PlayerPrefs.SetInt("currentCar", currentCar);
         // prevCarId has to be read before it is overwritten, so the car that was shown before is
         // hidden.
-        cars.gameObject.transform.GetChild(prevCarId).gameObject.SetActive(false);
+        cars.transform.GetChild(prevCarId).gameObject.SetActive(false);
         cars.transform.GetChild(PlayerPrefs.GetInt("currentCar")).gameObject.SetActive(true);
         prevCarId = currentCar;
         carStatsManager.SetSliderSettings();
@@ -183,7 +183,7 @@ public class CarPlaceManager : MonoBehaviour
         currentCar--;
         carPricePanel.transform.Find("BuyBtn").GetComponent<Button>().onClick.RemoveAllListeners();
         PlayerPrefs.SetInt("currentCar", currentCar);
-        cars.gameObject.transform.GetChild(prevCarId).gameObject.SetActive(false);
+        cars.transform.GetChild(prevCarId).gameObject.SetActive(false);
         cars.transform.GetChild(PlayerPrefs.GetInt("currentCar")).gameObject.SetActive(true);
         prevCarId = currentCar;
         carStatsManager.SetSliderSettings();
