@@ -106,7 +106,7 @@ public class StartScreenLanguageSwitcher : MonoBehaviour
         {
             langb.transform.Find("Text").GetComponent<Text>().color = new Color32(89, 107, 55, 255);
         }
-        langButtons[index].transform.Find("Text").GetComponent<Text>().color = (Color.red);
+        langButtons[index].transform.Find("Text").GetComponent<Text>().color = Color.red;
     }
 
     public void OnEnClick()
